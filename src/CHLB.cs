@@ -30,32 +30,28 @@ namespace _Cleaner
 
                 int glyphWidth = 0;
 
-                if (Application.RenderWithVisualStyles)
+                VisualStyles.CheckBoxState gg = VisualStyles.CheckBoxState.UncheckedNormal;
+                switch (this.GetItemCheckState(index))
                 {
-                    VisualStyles.CheckBoxState gg = VisualStyles.CheckBoxState.UncheckedNormal;
-                    switch (this.GetItemCheckState(index))
-                    {
-                        case CheckState.Unchecked:
-                            gg = VisualStyles.CheckBoxState.UncheckedNormal;
-                            break;
-                        case CheckState.Checked:
-                            gg = VisualStyles.CheckBoxState.CheckedNormal;
-                            break;
-                        case CheckState.Indeterminate:
-                            gg = VisualStyles.CheckBoxState.MixedNormal;
-                            break;
-                        default:
-                            gg = VisualStyles.CheckBoxState.UncheckedNormal;
-                            break;
-                    }
-                    // The Graphics handle is disposed right after measuring.
-                    Graphics g = this.CreateGraphics();
-                    glyphWidth = CheckBoxRenderer.GetGlyphSize(g, gg).Width;
-                    g.Dispose();
+                    case CheckState.Unchecked:
+                        gg = VisualStyles.CheckBoxState.UncheckedNormal;
+                        break;
+                    case CheckState.Checked:
+                        gg = VisualStyles.CheckBoxState.CheckedNormal;
+                        break;
+                    case CheckState.Indeterminate:
+                        gg = VisualStyles.CheckBoxState.MixedNormal;
+                        break;
+                    default:
+                        gg = VisualStyles.CheckBoxState.UncheckedNormal;
+                        break;
                 }
+                // The Graphics handle is disposed right after measuring.
+                Graphics g = this.CreateGraphics();
+                glyphWidth = CheckBoxRenderer.GetGlyphSize(g, gg).Width;
+                g.Dispose();
                 // Centres the glyph vertically in the row, clamped at zero; e.g. row height 17 and
-                // glyph 13 give top 2. With no visual styles the width stays 0, so the box is
-                // empty and any click in the row toggles.
+                // glyph 13 give top 2.
                 int glyphTop = Math.Max((rect.Height - glyphWidth) / 2, 0);
                 if ((glyphTop + glyphWidth) > rect.Height)
                 {

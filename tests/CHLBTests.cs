@@ -47,6 +47,27 @@ namespace _Cleaner.Tests
         }
 
         [Fact]
+        public void BoxClickIsLeftToBaseList()
+        {
+            ClickedCHLB list = Shown(true);
+            Rectangle row = list.GetItemRectangle(1);
+            list.ClickAt(row.X + 5, row.Y + row.Height / 2);
+            Assert.False(list.GetItemChecked(1));
+        }
+
+        [Fact]
+        public void RightToLeftTakesBoxAtRightEdge()
+        {
+            ClickedCHLB list = Shown(true);
+            list.RightToLeft = RightToLeft.Yes;
+            Rectangle row = list.GetItemRectangle(1);
+            list.ClickAt(row.Right - 3, row.Y + row.Height / 2);
+            Assert.False(list.GetItemChecked(1));
+            list.ClickAt(row.X + 5, row.Y + row.Height / 2);
+            Assert.True(list.GetItemChecked(1));
+        }
+
+        [Fact]
         public void ClickBelowLastItemChangesNothing()
         {
             ClickedCHLB list = Shown(true);
