@@ -9,7 +9,7 @@ namespace _Cleaner
     {
         public CHLB()
         {
-            this.MouseClick += new MouseEventHandler(this.MyCheckedListBox_MouseClick);
+            this.MouseClick += new MouseEventHandler(this.CHLB_MouseClick);
         }
         bool MyCheckInCheckbox = false;
         public bool CheckInCheckbox
@@ -17,7 +17,7 @@ namespace _Cleaner
             get { return MyCheckInCheckbox; }
             set { MyCheckInCheckbox = value; }
         }
-        private void MyCheckedListBox_MouseClick(System.Object sender, MouseEventArgs e)
+        private void CHLB_MouseClick(System.Object sender, MouseEventArgs e)
         {
             if (this.CheckInCheckbox)
             {
