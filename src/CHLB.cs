@@ -30,25 +30,25 @@ namespace _Cleaner
 
                 int glyphWidth = 0;
 
-                VisualStyles.CheckBoxState gg = VisualStyles.CheckBoxState.UncheckedNormal;
+                VisualStyles.CheckBoxState checkBoxState = VisualStyles.CheckBoxState.UncheckedNormal;
                 switch (this.GetItemCheckState(index))
                 {
                     case CheckState.Unchecked:
-                        gg = VisualStyles.CheckBoxState.UncheckedNormal;
+                        checkBoxState = VisualStyles.CheckBoxState.UncheckedNormal;
                         break;
                     case CheckState.Checked:
-                        gg = VisualStyles.CheckBoxState.CheckedNormal;
+                        checkBoxState = VisualStyles.CheckBoxState.CheckedNormal;
                         break;
                     case CheckState.Indeterminate:
-                        gg = VisualStyles.CheckBoxState.MixedNormal;
+                        checkBoxState = VisualStyles.CheckBoxState.MixedNormal;
                         break;
                     default:
-                        gg = VisualStyles.CheckBoxState.UncheckedNormal;
+                        checkBoxState = VisualStyles.CheckBoxState.UncheckedNormal;
                         break;
                 }
                 // The Graphics handle is disposed right after measuring.
                 Graphics g = this.CreateGraphics();
-                glyphWidth = CheckBoxRenderer.GetGlyphSize(g, gg).Width;
+                glyphWidth = CheckBoxRenderer.GetGlyphSize(g, checkBoxState).Width;
                 g.Dispose();
                 // Centres the glyph vertically in the row, clamped at zero; e.g. row height 17 and
                 // glyph 13 give top 2.
