@@ -24,7 +24,7 @@ namespace _Cleaner
                 Point pos = e.Location;
                 // IndexFromPoint gives -1 for clicks below the last item.
                 int index = this.IndexFromPoint(pos);
-                if (index == -1)
+                if (index == ListBox.NoMatches)
                     return;
                 Rectangle rect = this.GetItemRectangle(index);
 
