@@ -57,8 +57,7 @@ namespace _Cleaner
                 {
                     glyphTop = (rect.Height - glyphWidth);
                 }
-                Rectangle checkRect = new Rectangle(rect.X + 1, rect.Y + glyphTop, glyphWidth, glyphWidth);
-                Rectangle checkRectangle = checkRect;
+                Rectangle checkRectangle = new Rectangle(rect.X + 1, rect.Y + glyphTop, glyphWidth, glyphWidth);
                 // In right-to-left layout the box sits at the right edge, so its X is mirrored
                 // there.
                 if (this.RightToLeft == RightToLeft.Yes)
