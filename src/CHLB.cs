@@ -70,8 +70,8 @@ namespace _Cleaner
                 if (!checkRectangle.Contains(pos))
                 {
                     this.SelectedIndex = index;
-                    bool @bool = GetItemChecked(index) ? false : true;
-                    SetItemChecked(index, @bool);
+                    bool check = !GetItemChecked(index);
+                    SetItemChecked(index, check);
                 }
             }
         }
